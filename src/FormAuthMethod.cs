@@ -184,7 +184,7 @@ namespace RENDAVO
             this.buttonOK.IsSelected = false;
             this.buttonOK.Location = new Point(76, 179);
             this.buttonOK.Name = "buttonOK";
-            this.buttonOK.GarneroButtonGroup = GarneroButtonGroup.OK;
+            this.buttonOK.GarneroButtonGroup = GarneroButtonGroup.Ok;
             this.buttonOK.Size = new Size(90, 23);
             this.buttonOK.TabIndex = 15;
             this.buttonOK.Text = "OK";
