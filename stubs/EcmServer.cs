@@ -54,7 +54,7 @@ namespace EcmServerStub
                 {
                     string body = new StreamReader(context.Request.InputStream).ReadToEnd();
                     string clientId = HttpUtility.ParseQueryString(body)["client_id"];
-                    if (clientId != null && _clientIds.Contains(clientId))
+                    if (_clientIds.Contains(clientId))
                     {
                         answer = Guid.NewGuid().ToString("N");
                         _tokens[answer] = clientId;
