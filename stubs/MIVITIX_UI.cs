@@ -9,19 +9,13 @@ namespace MIVITIX_UI
 
     public class GarneroForm : Form
     {
-        private bool _sizable = true;
-
         /// <summary>
         /// False fixes the border so the user cannot resize the form.
         /// </summary>
         public bool Sizable
         {
-            get { return _sizable; }
-            set
-            {
-                _sizable = value;
-                FormBorderStyle = value ? FormBorderStyle.Sizable : FormBorderStyle.FixedDialog;
-            }
+            get { return FormBorderStyle == FormBorderStyle.Sizable; }
+            set { FormBorderStyle = value ? FormBorderStyle.Sizable : FormBorderStyle.FixedDialog; }
         }
     }
 
