@@ -150,6 +150,7 @@ namespace RENDAVO
                             Username = formAuth.Username;
                         }
 
+                        formAuth.Dispose();
                         break;
                     case AuthMethod.OAuth:
                         AuthMethod = AuthMethod.OAuth;
@@ -211,6 +212,8 @@ namespace RENDAVO
                 {
                     AuthMethod = authMethodForm.AuthMethod;
                 }
+
+                authMethodForm.Dispose();
             }
             catch (Exception ex)
             {
