@@ -183,7 +183,7 @@ namespace RENDAVO
             this.Name = "FormAuthentication";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "ECM Authentication";
-            this.Load += new System.EventHandler(this.FormCredentials_Load);
+            this.Load += new System.EventHandler(this.FormAuthentication_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -150,7 +150,7 @@ namespace RENDAVO
             Close();
         }
 
-        private void FormCredentials_Load(object sender, EventArgs e)
+        private void FormAuthentication_Load(object sender, EventArgs e)
         {
             // An owner's icon replaces the one set in the constructor, since Load runs after
             // construction.
