@@ -166,7 +166,7 @@ namespace RENDAVO
             // 
             // buttonCancel
             // 
-            this.buttonCancel.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
+            this.buttonCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.buttonCancel.DialogResult = DialogResult.Cancel;
             this.buttonCancel.IsSelected = false;
             this.buttonCancel.Location = new Point(172, 179);
@@ -180,7 +180,7 @@ namespace RENDAVO
             // 
             // buttonOK
             // 
-            this.buttonOK.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
+            this.buttonOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.buttonOK.IsSelected = false;
             this.buttonOK.Location = new Point(76, 179);
             this.buttonOK.Name = "buttonOK";
